@@ -1,0 +1,20 @@
+using GameAnalyticsSDK.Wrapper;
+
+namespace GameAnalyticsSDK
+{
+	public enum GAPlatform
+	{
+		None,
+		iOS,
+		Android
+	}
+
+	/// <summary>
+	/// Lacks None, so iOS is zero here but one in GAPlatform.
+	/// </summary>
+	public enum GAPlatformSignUp
+	{
+		iOS,
+		Android
+	}
+}

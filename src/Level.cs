@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class Level : MonoBehaviour {
+
+	/// <summary>
+	/// Unity calls Start once before the first Update, then Update every frame.
+	/// </summary>
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+}
