@@ -17,6 +17,6 @@ public class AnaliticsManager
 
     public void LogGA_BusinessEvent(string sku, string currency, int cents)
     {
-        GA_Wrapper.AddBusinessEvent(currency, cents, "shop", sku, "shop");
+        GA_Wrapper.AddBusinessEvent(currency, cents, sku);
     }
 }

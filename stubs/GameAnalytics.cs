@@ -5,8 +5,8 @@ namespace GameAnalyticsSDK.Wrapper
 {
     public static class GA_Wrapper
     {
-        public static void AddBusinessEvent(string currency, int amount, string itemType, string itemId, string cartType) =>
-            Debug.Log($"GameAnalytics business event: {itemType}:{itemId} {amount} {currency} ({cartType})");
+        public static void AddBusinessEvent(string currency, int amount, string itemId) =>
+            Debug.Log($"GameAnalytics business event: {itemId} {amount} {currency}");
 
         public static void AddDesignEvent(string eventName) => Debug.Log("GameAnalytics design event: " + eventName);
     }

@@ -12,6 +12,7 @@ public static class GooglePlayBilling
         ["com.puzzle.time10"] = (0.99f, "USD"),
         ["com.puzzle.energy"] = (1.99f, "USD"),
         ["com.puzzle.ship_falcon"] = (2.99f, "USD"),
+        ["com.puzzle.char_robot"] = (1.99f, "USD"),
         ["com.puzzle.remove_ads"] = (3.99f, "USD")
     };
 

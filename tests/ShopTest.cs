@@ -9,8 +9,6 @@ using Xunit;
 // Each test starts online, with nothing paid, against the game server's stand-in on a free port.
 public abstract class ShopTest
 {
-    // The time of the server's catalogue, stubs/GameServer/shop.json.
-    protected const int ServerTime = 1765000000;
     private static readonly int port = StartServer();
     private static ShopManager last;
 
@@ -19,6 +17,7 @@ public abstract class ShopTest
         NetworkController.BASE_URL = $"http://localhost:{port}/";
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         GooglePlayBilling.paid = false;
+        foreach (string sku in GooglePlayBilling.Owned()) GooglePlayBilling.Consume(sku);
     }
 
     private static int StartServer()
@@ -44,6 +43,16 @@ public abstract class ShopTest
         gameObject.SetActive(true);
         return last;
     }
+
+    // A shop with the server's catalogue and the store's prices.
+    protected static ShopManager Loaded()
+    {
+        ShopManager shop = NewShop();
+        Answered();
+        return shop;
+    }
+
+    protected static string Message() => ((MessagePopup)PopupStack.Instance.popups.Last()).text;
 
     // Frames until the server's answers are in.
     protected static void Answered()
