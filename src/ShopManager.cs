@@ -303,7 +303,7 @@ public class ShopManager : MonoBehaviour
                 {                 
                     try
                     {
-                        AnaliticsManager.Instance.LogGA_BusinessEvent(sku, p.price_currency, Convert.ToInt32((float)(p.externalPrice.quantity * 100f)));
+                        AnaliticsManager.Instance.LogGA_BusinessEvent(sku, p.price_currency, Convert.ToInt32(p.externalPrice.quantity * 100f));
                             shop.fireBussinesEvent = false;
                     }
                     catch (Exception ex)
@@ -442,7 +442,7 @@ public class ShopManager : MonoBehaviour
         {
             if (GameSettings.debugMode)
             {
-                PopupStack.Instance.ShowMessage("Error in Shop manager methop OnPurchaseCompleted \n error:" +  ex.Message.ToString());
+                PopupStack.Instance.ShowMessage("Error in Shop manager methop OnPurchaseCompleted \n error:" +  ex.Message);
             }
             Debug.Log("Error in Shop manager methop OnPurchaseCompleted \n error: ");
             
@@ -519,7 +519,7 @@ public class ShopManager : MonoBehaviour
             return;
         this.markRestorePurchase = false;
         StopCoroutine(this.WhilePurchaseRestore());
-        PopupStack.Instance.HideBlocker((Action)null);
+        PopupStack.Instance.HideBlocker(null);
         if (restoreState == RestoreSate.Succeded)
             PopupStack.Instance.ShowMessage(Localization.Get("const_all_purchase_restore_succeded"));
         else if (restoreState == RestoreSate.NoItem)
