@@ -355,7 +355,7 @@ public class ShopManager : MonoBehaviour
 
                     try
                     {
-                        if (item.sku.Contains("move") && !string.IsNullOrEmpty("move"))
+                        if (item.sku.Contains("move"))
                         {
                             GameController.Instance.levelData.finishLevelUnderNSteps += item.quantity;
                             GameAnaliticsParametrProcessor.FirstSaveMovesCount++;
@@ -379,7 +379,7 @@ public class ShopManager : MonoBehaviour
                                 Debug.LogException(e);
                             }
                         }
-                        else if (item.sku.Contains("time") && !string.IsNullOrEmpty("time"))
+                        else if (item.sku.Contains("time"))
                         {
                             GameController.Instance.levelData.finishLevelUnderNSeconds += item.quantity + 1;
                             GameAnaliticsParametrProcessor.FirstSaveTimeCount++;
@@ -403,7 +403,7 @@ public class ShopManager : MonoBehaviour
                                 Debug.LogException(e);
                             }
                         }
-                        else if (item.sku.Contains("bozon") && !string.IsNullOrEmpty("bozon"))//bozon
+                        else if (item.sku.Contains("bozon"))//bozon
                         {
                             try
                             {
