@@ -16,8 +16,7 @@ public class GameController : MonoBehaviour
         {
             if (_instance == null)
             {
-                GameObject gameObject = new GameObject();
-                _instance = gameObject.AddComponent<GameController>();
+                _instance = new GameObject().AddComponent<GameController>();
             }
             return _instance;
         }

@@ -24,8 +24,7 @@ public class NetworkController : MonoBehaviour
         {
             if (_instance == null)
             {
-                GameObject gameObject = new GameObject();
-                _instance = gameObject.AddComponent<NetworkController>();
+                _instance = new GameObject().AddComponent<NetworkController>();
             }
             return _instance;
         }

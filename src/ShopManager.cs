@@ -30,8 +30,7 @@ public class ShopManager : MonoBehaviour
         {
             if (_instance == null)
             {
-                GameObject gameObject = new GameObject();
-                _instance = gameObject.AddComponent<ShopManager>();
+                _instance = new GameObject().AddComponent<ShopManager>();
             }
             return ShopManager._instance;
         }
