@@ -261,7 +261,7 @@ public class ShopManager : MonoBehaviour
 		});
     }
     public static event ShopManager.ProductPurchasedAction OnProductPurchased;
-    private enum RestoreSate
+    private enum RestoreState
     {
         Fail,
         Succeded,
@@ -274,12 +274,12 @@ public class ShopManager : MonoBehaviour
         if (finish && whileRestore)
         {
              whileRestore = false;
-            CheckRestorePurchase(RestoreSate.NoItem);
+            CheckRestorePurchase(RestoreState.NoItem);
             return;
         }
         if (whileRestore) {           
             whileRestore = false;
-            CheckRestorePurchase(RestoreSate.Succeded);
+            CheckRestorePurchase(RestoreState.Succeded);
         }
     }
     private void OnPurchaseCompleted(string sku)
@@ -512,22 +512,22 @@ public class ShopManager : MonoBehaviour
     {
         this.restorePurchaseFinish = true;
     }
-    private void CheckRestorePurchase(RestoreSate restoreState = RestoreSate.NoItem)
+    private void CheckRestorePurchase(RestoreState restoreState = RestoreState.NoItem)
     {
         if (!this.markRestorePurchase)
             return;
         this.markRestorePurchase = false;
         StopCoroutine(this.WhilePurchaseRestore());
         PopupStack.Instance.HideBlocker(null);
-        if (restoreState == RestoreSate.Succeded)
+        if (restoreState == RestoreState.Succeded)
             PopupStack.Instance.ShowMessage(Localization.Get("const_all_purchase_restore_succeded"));
-        else if (restoreState == RestoreSate.NoItem)
+        else if (restoreState == RestoreState.NoItem)
             PopupStack.Instance.ShowMessage(Localization.Get("const_all_purchase_no_item"));
-        else if (restoreState == RestoreSate.Fail)
+        else if (restoreState == RestoreState.Fail)
             PopupStack.Instance.ShowMessage(Localization.Get("const_all_purchase_fail"));
-        else if (restoreState == RestoreSate.Cancel)
+        else if (restoreState == RestoreState.Cancel)
             PopupStack.Instance.ShowMessage(Localization.Get("const_all_purchase_cancel"));
-        else if (restoreState == RestoreSate.TimeOut)
+        else if (restoreState == RestoreState.TimeOut)
         {
             if (restorePurchaseFinish)
             {
@@ -553,18 +553,18 @@ public class ShopManager : MonoBehaviour
         if (error_code == "7")
             this.RestorePurchase();
         else
-            this.CheckRestorePurchase(RestoreSate.Fail);
+            this.CheckRestorePurchase(RestoreState.Fail);
     }
     private void OnPurchaseCancel(string sku)
     {
         PopupStack.Instance.HideBlocker(null);
-        this.CheckRestorePurchase(RestoreSate.Cancel);
+        this.CheckRestorePurchase(RestoreState.Cancel);
     }
     private IEnumerator WhilePurchaseRestore(float time = 13f)
     {
         this.whileRestore = true;
         yield return new WaitForSeconds(time);
-        this.CheckRestorePurchase(RestoreSate.TimeOut);
+        this.CheckRestorePurchase(RestoreState.TimeOut);
         this.whileRestore = false;
     }
     
